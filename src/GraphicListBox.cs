@@ -56,4 +56,32 @@ namespace SELNEVIK
             set { _myImageList = value; }
         }
     }
+
+    /// <summary>
+    /// An entry of GraphicListBox: its text and the index of its image in the list box's
+    /// ImageList, -1 for none.
+    /// </summary>
+    public class GListBoxItem
+    {
+        private string _text;
+        private int _imageIndex;
+
+        public GListBoxItem(string text, int imageIndex)
+        {
+            _text = text;
+            _imageIndex = imageIndex;
+        }
+        public string Text
+        {
+            get { return _text; }
+        }
+        public int ImageIndex
+        {
+            get { return _imageIndex; }
+        }
+        public override string ToString()
+        {
+            return _text;
+        }
+    }
 }

@@ -164,7 +164,6 @@ namespace SELNEVIK
 			// 
 			// buttonCreatePrj
 			// 
-			this.buttonCreatePrj.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonCreatePrj.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
 			this.buttonCreatePrj.Location = new System.Drawing.Point(343, 505);
 			this.buttonCreatePrj.Name = "buttonCreatePrj";
@@ -619,9 +618,8 @@ namespace SELNEVIK
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Warning
 					);
-				// The button's DialogResult is OK, so resetting it to None keeps the dialog open
-				// after the warning.
-				DialogResult = DialogResult.None;
+				// The dialog's result is set only once the project is created, so the dialog stays
+				// open after the warning.
 				return;
 			}
 			if (radioDLL.Checked)
@@ -661,6 +659,7 @@ namespace SELNEVIK
 				 checkBoxCopyDllFiles.Checked,
 				 selectedLibs
 				);
+			DialogResult = DialogResult.OK;
 		}//...buttonCreatePrj_Click function
 
 		private void _addLibrariesDependencies(ref List<Library> selectedLibraries, Library libraryDepending)

@@ -19,6 +19,8 @@ namespace SELNEVIK
 			// construction.
 			ProgramSettings.tryLoadConfiguration();
             m_mainForm = new MainForm();
+            // The handle is made here, so that openProject can queue its sort before Application.Run.
+            IntPtr handle = m_mainForm.Handle;
             return m_mainForm;
         }
 
