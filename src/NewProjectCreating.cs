@@ -174,7 +174,7 @@ namespace SELNEVIK
             {
                 // The Tango-specific load text wins only when it exists and stdLib contains
                 // "Tango"; otherwise the general load text is used, even if null.
-                if (library.StaticThisConstructorLoadTango != null && stdLib.Contains("Tango"))
+                if (library.StaticThisConstructorLoadTango.Length > 0 && stdLib.Contains("Tango"))
                 {
                     staticThisConstructorLoad.AppendLine(library.StaticThisConstructorLoadTango);
                 }
@@ -197,8 +197,8 @@ namespace SELNEVIK
                 if (staticThisConstructor.Length > 0 && staticThisConstructorLoad.Length > 0)
                 {
                      result.AppendLine();
-                     result.AppendLine(staticThisConstructorLoad.ToString().TrimEnd());
                 }
+                result.AppendLine(staticThisConstructorLoad.ToString().TrimEnd());
                 result.Append("}");
                 result.Append(Environment.NewLine + Environment.NewLine);
             }
