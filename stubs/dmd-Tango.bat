@@ -1,0 +1,1 @@
+dmd-Phobos.bat
