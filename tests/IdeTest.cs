@@ -20,6 +20,12 @@ namespace SELNEVIK.Tests
     {
         protected readonly string Dir;
 
+        static IdeTest()
+        {
+            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs"));
+            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+        }
+
         protected IdeTest()
         {
             File.Delete(Path.Combine(ProgramSettings.ConfigsPath, "settings.xml"));
@@ -83,8 +89,14 @@ namespace SELNEVIK.Tests
     {
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
+        /// <summary>
+        /// A field of owner, or a static field where owner is a type.
+        /// </summary>
         public static T Get<T>(object owner, string field)
         {
+            Type type = owner as Type;
+            if (type != null)
+                return (T)type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             return (T)owner.GetType().GetField(field, Members).GetValue(owner);
         }
 

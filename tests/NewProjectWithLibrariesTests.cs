@@ -54,6 +54,7 @@ namespace SELNEVIK.Tests
                 "static this()\n{\n\tDerelictGL.load();\n\n\tDerelictSDL.load();\n\tSDL_Init(SDL_INIT_VIDEO);\n}\n\n" +
                 "static ~this()\n{\n\tSDL_Quit();\n}\n\n",
                 File.ReadAllText(Dir + "/src/main.d").Replace("\r", "").Split(new[] { "void main()" }, StringSplitOptions.None)[0]);
+            Assert.True(File.Exists(Dir + "/SDL.dll"));
             XElement project = XDocument.Load(Dir + "/project.xml").Root;
             Assert.Equal(new[] { "$(LIBRARIES)/derelict/import" }, project.Element("LIB_HEADERS_FOLDERS").Elements("PATH").Select(path => path.Value));
             Assert.Equal(new[] { "$(LIBRARIES)/derelict/lib" }, project.Element("LIB_FILES_LOCATIONS").Elements("LOCATION").Select(location => location.Value));
@@ -61,7 +62,8 @@ namespace SELNEVIK.Tests
         }
 
         // J3: with Tango a library's Tango load line wins, the others keep theirs, and the
-        // constructor lines come first; Tango with DMD 2.0 is refused and the dialog stays.
+        // constructor lines come first; Tango with DMD 2.0 is refused and the dialog stays; DLLs
+        // are copied only when ticked.
         [Fact]
         public void TangoTakesTheTangoLoadLinesAndIsRefusedWithDmd2()
         {
@@ -72,11 +74,13 @@ namespace SELNEVIK.Tests
                 Tick(form, "SDL", "OpenGL", "SQLite");
                 Create(form, Dir, "DMD 2.0 / Tango");
                 keptOpen = form.Visible;
+                Ui.Get<CheckBox>(form, "checkBoxCopyDllFiles").Checked = false;
                 Create(form, Dir, "DMD 1.0 / Tango");
             }, Ui.Answer(DialogResult.OK));
 
             Assert.Equal("Error: Tango cannot be used with DMD 2.0!\n\nChoose 1.0 if you've decided to use Tango library.", dialogs[1]);
             Assert.True(keptOpen);
+            Assert.False(File.Exists(Dir + "/sqlite3.dll"));
             Assert.Contains(
                 "static this()\n{\n   \tsqlite3_initialize();\n\n" +
                 "\tDerelictGL.load(\"opengl32.dll\");\n\n\tDerelictSDL.load();\n\tSDL_Init(SDL_INIT_VIDEO);\n}",
