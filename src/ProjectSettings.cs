@@ -534,7 +534,7 @@ namespace SELNEVIK
             // This is set on every OK, even when nothing was edited.
             ProjectConfig.ProjectChanged = true;
 
-            this.Dispose();
+            this.Close();
             
         }
   
