@@ -390,9 +390,17 @@ namespace SELNEVIK
                 if (result != DialogResult.OK)
                     return;
             }
-            // Only Name, the lookup key, is updated. Node Text and the keys of child nodes keep
-            // their old values.
+            // Only Name, the lookup key, is updated here, and the keys of the nodes inside follow
+            // it. Node Text is set by the tree after the label edit.
+            string oldName = folder.Name;
             folder.Name = newDir.Substring(ProjectConfig.ProjectPath.Length);
+            List<TreeNode> inside = new List<TreeNode>();
+            foreach (TreeNode node in folder.Nodes) inside.Add(node);
+            for (int i = 0; i < inside.Count; i++)
+            {
+                inside[i].Name = folder.Name + inside[i].Name.Substring(oldName.Length);
+                foreach (TreeNode node in inside[i].Nodes) inside.Add(node);
+            }
             ProjectConfig.ProjectChanged = true;
 		}
 		
