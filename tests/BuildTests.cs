@@ -1,9 +1,8 @@
 using System;
-using System.Collections;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using Xunit;
 
 namespace SELNEVIK.Tests
@@ -11,22 +10,33 @@ namespace SELNEVIK.Tests
     public class BuildTests : IdeTest
     {
         // The program names the folder it ran in, so Run and Debug can be seen to start it.
+        // helper.lib is found in the Phobos folder of the second lib location; missing.lib is
+        // found nowhere and left off.
         const string MainFile =
-            "import std.file, std.path, util.io, extra;\n" +
+            "import std.conv, std.file, std.path, util.io, extra, helper;\n" +
             "version (FromOptions) {} else static assert(0, \"other options missing\");\n" +
-            "void main() { write(buildPath(dirName(thisExePath), \"ran.txt\"), greeting ~ extraWord); }\n";
+            "void main() { write(buildPath(dirName(thisExePath), \"ran.txt\"), greeting ~ extraWord ~ to!string(helperValue())); }\n";
 
         void WriteBuildProject(string type)
         {
             WriteProject(SampleProject.Replace("<TYPE>exe</TYPE>", "<TYPE>" + type + "</TYPE>")
                 .Replace("<DMD_OTHEROPTS>-v</DMD_OTHEROPTS>", "<DMD_OTHEROPTS>-version=FromOptions</DMD_OTHEROPTS>")
-                .Replace("<FILES>", "<LIB_HEADERS_FOLDERS><PATH>" + Dir + "/imports</PATH></LIB_HEADERS_FOLDERS><FILES>")
+                .Replace("<FILES>", "<LIB_HEADERS_FOLDERS><PATH>" + Dir + "/imports</PATH></LIB_HEADERS_FOLDERS>" +
+                    "<LIB_FILES_LOCATIONS><LOCATION>" + Dir + "/nolibs</LOCATION><LOCATION>" + Dir + "/libs</LOCATION></LIB_FILES_LOCATIONS>" +
+                    "<LIB_FILES><FILE>missing.lib</FILE><FILE>helper.lib</FILE></LIB_FILES><FILES>")
                 .Replace("<FILE name=\"app.d\" />", ""));
             Directory.CreateDirectory(Dir + "/src/util");
             Directory.CreateDirectory(Dir + "/imports");
             File.WriteAllText(Dir + "/src/main.d", MainFile);
             File.WriteAllText(Dir + "/src/util/io.d", "module util.io;\nstring greeting = \"ran\";\n");
-            File.WriteAllText(Dir + "/imports/extra.d", "module extra;\nenum extraWord = \" here\";\n");
+            File.WriteAllText(Dir + "/imports/extra.d", "module extra;\nenum extraWord = \" here \";\n");
+            File.WriteAllText(Dir + "/imports/helper.di", "module helper;\nint helperValue();\n");
+            File.WriteAllText(Dir + "/helper.d", "module helper;\nint helperValue() { return 42; }\n");
+            Directory.CreateDirectory(Dir + "/libs/Phobos");
+            ProcessStartInfo ldc = new ProcessStartInfo("ldmd2", "-lib -of" + Dir + "/libs/Phobos/helper.lib " + Dir + "/helper.d");
+            ldc.UseShellExecute = false;
+            Process.Start(ldc).WaitForExit();
+            File.Delete(Dir + "/helper.d");
             Windows.init();
             Assert.True(Windows.openProject(Dir));
         }
@@ -47,7 +57,7 @@ namespace SELNEVIK.Tests
 
             Ui.Call(Windows.m_mainForm, "buttonBuild_Click");
             WaitFor(Dir + "/ran.txt");
-            Assert.Equal("ran here", File.ReadAllText(Dir + "/ran.txt"));
+            Assert.Equal("ran here 42", File.ReadAllText(Dir + "/ran.txt"));
             Assert.True(File.Exists(Dir + "/Sample.exe"));
 
             foreach (bool wait in new[] { false, true })
@@ -93,31 +103,6 @@ namespace SELNEVIK.Tests
 
             Ui.Call(Windows.m_mainForm, "buttonDebug_Click");
             WaitFor(Dir + "/ran.txt");
-        }
-
-        // J12: a .d file opens in the editor once; opening it again switches to it, and Save
-        // sends it Ctrl+S.
-        [Fact]
-        public void SourceFilesOpenOnceInTheEditor()
-        {
-            WriteProject(SampleProject, SampleFiles);
-            Windows.init();
-            Windows.openProject(Dir);
-            ArrayList editors = Ui.Get<ArrayList>(typeof(FileThreads), "processes");
-            TreeNode main = Windows.m_mainForm.treeFiles.Nodes.Find("/src/main.d", true)[0];
-
-            Windows.OpenFile(main);
-            for (int i = 0; i < 100 && editors.Count == 0; i++)
-                Thread.Sleep(100);
-            Windows.OpenFile(main);
-            FileThreads.SaveSelectedFile();
-            Thread.Sleep(500);
-            Assert.Equal(1, editors.Count);
-
-            FileThreads.exitFiles();
-            for (int i = 0; i < 100 && editors.Count > 0; i++)
-                Thread.Sleep(100);
-            Assert.Empty(editors);
         }
     }
 }

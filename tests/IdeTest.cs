@@ -40,7 +40,19 @@ namespace SELNEVIK.Tests
                 ProjectConfig.ProjectChanged = false;
                 Windows.closeProject();
             }
+            if (Windows.m_mainForm != null && !Windows.m_mainForm.IsDisposed)
+                Windows.m_mainForm.Hide();
             Directory.Delete(Dir, true);
+        }
+
+        /// <summary>
+        /// The main window, made and shown as Program.Main does.
+        /// </summary>
+        protected static MainForm NewWindow()
+        {
+            MainForm main = Windows.init();
+            main.Show();
+            return main;
         }
 
         /// <summary>
@@ -100,11 +112,11 @@ namespace SELNEVIK.Tests
             return (T)owner.GetType().GetField(field, Members).GetValue(owner);
         }
 
-        public static void Call(object owner, string handler, object sender = null)
+        public static void Call(object owner, string handler, object sender = null, EventArgs args = null)
         {
             try
             {
-                owner.GetType().GetMethod(handler, Members).Invoke(owner, new object[] { sender, EventArgs.Empty });
+                owner.GetType().GetMethod(handler, Members).Invoke(owner, new object[] { sender, args ?? EventArgs.Empty });
             }
             catch (TargetInvocationException e)
             {
@@ -112,9 +124,20 @@ namespace SELNEVIK.Tests
             }
         }
 
+        /// <summary>
+        /// Clicks the window's button named as result ("Yes", "No", "Cancel", "OK"), or sets the
+        /// result where no button is.
+        /// </summary>
         public static Action<Form> Answer(DialogResult result)
         {
-            return form => form.DialogResult = result;
+            return form =>
+            {
+                Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == result.ToString());
+                if (button != null)
+                    button.PerformClick();
+                else
+                    form.DialogResult = result;
+            };
         }
 
         /// <summary>
@@ -128,7 +151,7 @@ namespace SELNEVIK.Tests
 
         /// <summary>
         /// Starts the program as its users do, through Program.Main with the given arguments;
-        /// once the main window shows it goes to shown and is closed.
+        /// once the main window shows it goes to shown and is closed, as by its close box.
         /// </summary>
         public static List<string> Start(string[] args, Action<MainForm> shown, params Action<Form>[] steps)
         {
@@ -152,8 +175,8 @@ namespace SELNEVIK.Tests
                     handled.Add(form);
                     seen.Add(Caption(form));
                     // Queued, so that a window the step opens in turn finds the timer free.
-                    if (handled.Count <= steps.Length)
-                        form.BeginInvoke(steps[handled.Count - 1], form);
+                    if (seen.Count <= steps.Length)
+                        form.BeginInvoke(steps[seen.Count - 1], form);
                     else
                         form.DialogResult = DialogResult.Cancel;
                     return;
@@ -162,8 +185,11 @@ namespace SELNEVIK.Tests
                 if (shown != null && mainForm != before && mainForm.Visible && !handled.Contains(mainForm))
                 {
                     handled.Add(mainForm);
-                    shown(mainForm);
-                    mainForm.BeginInvoke(new MethodInvoker(mainForm.Close));
+                    mainForm.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        shown(mainForm);
+                        mainForm.Close();
+                    }));
                 }
             };
             timer.Start();

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
@@ -42,6 +43,27 @@ namespace SELNEVIK.Tests
             Assert.Equal("notepad.exe", ProgramSettings.EditorExePath);
             Assert.Equal("Windbg", ProgramSettings.Settings.getValue(ConfigOptions.DebuggerName));
             Assert.True(ProgramSettings.Settings.getValueAsBoolean(ConfigOptions.ShowRecentProjectsOnStartup));
+        }
+
+        // The settings file's format keeps XmlConfigurationSimple's three option types.
+        [Fact]
+        public void SettingsFileKeepsStringsTextAndLists()
+        {
+            XmlConfigurationSimple saved = new XmlConfigurationSimple(Dir + "/settings.xml", "SELNEVIK_SETTINGS");
+            saved.addValue("plain", "a \"quoted\" value");
+            saved.addComplexValue("complex", "two\nlines <b>&</b>");
+            saved.addList("list", new ArrayList { "x", "y" });
+            saved.saveConfig();
+
+            XmlConfigurationSimple loaded = new XmlConfigurationSimple(Dir + "/settings.xml", "SELNEVIK_SETTINGS");
+            Assert.True(loaded.loadConfig());
+            Assert.Equal("a \"quoted\" value", loaded.getValue("plain"));
+            Assert.Equal("two\nlines <b>&</b>", loaded.getValue("complex"));
+            Assert.Equal(XmlConfigurationSimple.OptionType.KeyValueComplex, loaded.getType("complex"));
+            Assert.Equal(new[] { "x", "y" }, loaded.getList("list"));
+            Assert.Null(loaded.getValue("list"));
+            Assert.Null(loaded.getValue("missing"));
+            Assert.False(new XmlConfigurationSimple(Dir + "/none.xml", "SELNEVIK_SETTINGS").loadConfig());
         }
     }
 }
