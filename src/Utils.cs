@@ -99,8 +99,6 @@ namespace SELNEVIK
 
         public static string ReplaceString(string text, string oldValue, string newValue, bool ignoreCase)
         {
-            if (oldValue.Length == 0)
-                return text;
             StringComparison comparison = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
             StringBuilder result = new StringBuilder();
             int start = 0;
