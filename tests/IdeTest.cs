@@ -125,19 +125,11 @@ namespace SELNEVIK.Tests
         }
 
         /// <summary>
-        /// Clicks the window's button named as result ("Yes", "No", "Cancel", "OK"), or sets the
-        /// result where no button is.
+        /// Clicks the window's button named as result ("Yes", "No", "Cancel", "OK").
         /// </summary>
         public static Action<Form> Answer(DialogResult result)
         {
-            return form =>
-            {
-                Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == result.ToString());
-                if (button != null)
-                    button.PerformClick();
-                else
-                    form.DialogResult = result;
-            };
+            return form => form.Controls.OfType<Button>().First(button => button.Text == result.ToString()).PerformClick();
         }
 
         /// <summary>
