@@ -228,10 +228,8 @@ namespace SELNEVIK
 			m_mainForm.closeProjectToolStripMenuItem.Enabled = true;
 			m_mainForm.otherInfoToolStripMenuItem.Enabled = true;
             m_mainForm.cleanToolStripMenuItem.Enabled = true;
-            // Enabled is never set back to true here, so it stays disabled after an "exe" project
-            // until something else re-enables it.
-            if (ProjectConfig.ProjectType == "exe")
-                m_mainForm.checkCreateDiFiles.Enabled = false;
+            // .di files are only made for projects that aren't an "exe".
+            m_mainForm.checkCreateDiFiles.Enabled = ProjectConfig.ProjectType != "exe";
 				
 			m_mainForm.buttonBuild.Enabled = true;
 			m_mainForm.buttonDebug.Enabled = true;

@@ -212,14 +212,19 @@ namespace SELNEVIK.Tests
             Assert.Empty(main.listFolders.Nodes);
         }
 
-        // J14: every option marks the project changed; the .di option is kept for lib projects
-        // only.
+        // J14: every option marks the project changed; the .di option is offered and kept for lib
+        // projects only, also when an exe project was open before.
         [Fact]
         public void BuildOptionsMarkTheProjectChangedAndAreSaved()
         {
-            WriteProject(SampleProject.Replace("<TYPE>exe</TYPE>", "<TYPE>lib</TYPE>"), SampleFiles);
+            WriteProject(SampleProject, SampleFiles);
             Open();
             MainForm main = Windows.m_mainForm;
+            Assert.False(main.checkCreateDiFiles.Enabled);
+            Windows.CloseProject();
+            WriteProject(SampleProject.Replace("<TYPE>exe</TYPE>", "<TYPE>lib</TYPE>"), SampleFiles);
+            Assert.True(Windows.openProject(Dir));
+            Assert.True(main.checkCreateDiFiles.Enabled);
             foreach (CheckBox option in new[] { main.checkCreateDiFiles, main.checkDebugInfo, main.checkOptimize, main.checkWarnings, main.checkRelease })
             {
                 ProjectConfig.ProjectChanged = false;
