@@ -690,6 +690,7 @@ namespace SELNEVIK
                 filepath = filepath.Trim('/');
 
                 Windows.addFile(filename, filepath);
+                ProjectConfig.ProjectChanged = true;
             }
         }
 

@@ -69,6 +69,17 @@ namespace SELNEVIK.Tests
             Assert.False(File.Exists(Dir + "/start.d"));
             Assert.False(Directory.Exists(Dir + "/src/lib"));
             Assert.True(ProjectConfig.ProjectChanged);
+
+            // An existing file chosen with Add File... marks the project changed, so that it is saved.
+            ProjectConfig.ProjectChanged = false;
+            File.WriteAllText(Dir + "/src/extra.d", "");
+            Ui.Dialogs(() => Menu("addFileToolStripMenuItem1_Click", "/src"), form =>
+            {
+                form.Controls.OfType<ComboBox>().First(name => name.Text == "").Text = Dir + "/src/extra.d";
+                form.Controls.OfType<Button>().First(button => button.Text == "Open").PerformClick();
+            });
+            Assert.NotNull(Node("/src/extra.d"));
+            Assert.True(ProjectConfig.ProjectChanged);
         }
 
         // J11: a new name that is already on disk asks first: Yes adds the file as it is, No
