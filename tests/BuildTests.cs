@@ -81,8 +81,10 @@ namespace SELNEVIK.Tests
         public void LibProjectsBuildALibraryAndDllProjectsAreRefused()
         {
             WriteBuildProject("lib");
+            Windows.m_mainForm.checkCreateDiFiles.Checked = true;
             Ui.Call(Windows.m_mainForm, "buttonBuild_Click");
             WaitFor(Dir + "/Sample.lib");
+            Assert.True(File.Exists(Dir + "/main.di"));
             Assert.False(File.Exists(Dir + "/Sample.exe"));
             Ui.Call(Windows.m_mainForm, "cleanToolStripMenuItem_Click");
             Assert.False(File.Exists(Dir + "/Sample.lib"));
