@@ -43,6 +43,7 @@ namespace SELNEVIK
             {
                 // Matching is by exact path, so the same file reached by a differently written
                 // path starts a second editor.
+                lock (processes)
                 foreach (Process p in processes)
                 {
                     if (p.pathFileName == pathFileName)
@@ -90,20 +91,22 @@ namespace SELNEVIK
                 // whose editor is still starting.
                 if( (proc as Process).proc.Start() )
                 {
-                    // The shared list is changed from worker threads while other methods enumerate
-                    // it with foreach.
-                    processes.Add(proc);
-                    (processes[processes.Count-1] as Process).proc.WaitForInputIdle();
-                    (processes[processes.Count-1] as Process).proc.WaitForExit();
+                    // The shared list is changed from worker threads, so each change and each
+                    // foreach over it holds its lock.
+                    lock (processes) processes.Add(proc);
+                    (proc as Process).proc.WaitForInputIdle();
+                    (proc as Process).proc.WaitForExit();
                     // Removal when the editor exits lets a later openFile for the same path start
                     // it again.
-                    processes.Remove( proc );
+                    lock (processes) processes.Remove( proc );
+                    (proc as Process).proc.Dispose();
                 }
 			}
 			catch( Exception excpt )
 			{
-                // Any failure to start or wait shows a message box on this worker thread and the
-                // record is never listed.
+                // Any failure to start or wait shows a message box on this worker thread, and a
+                // record listed before the wait failed leaves the list.
+                lock (processes) processes.Remove( proc );
                 System.Windows.Forms.MessageBox.Show(excpt.Message, 
 					"Cannot open", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -116,6 +119,7 @@ namespace SELNEVIK
         /// <param name="pathFileName"></param>
 		public static void closeFile( string pathFileName )
 		{
+            lock (processes)
             foreach (Process proc in processes)
             {
                 if (proc.pathFileName == pathFileName)
@@ -134,11 +138,11 @@ namespace SELNEVIK
         public static void saveFile( string pathFileName )
         {
             
+            lock (processes)
             foreach (Process proc in processes)
             {
-                // A substring match, unlike closeFile, so a bare file name matches any listed path
-                // containing it; the first match wins.
-                if (proc.pathFileName.Contains( pathFileName ) )
+                // An exact match, as in closeFile, so only the editor of that file gets Ctrl+S.
+                if (proc.pathFileName == pathFileName)
                 {
                     IntPtr h = proc.proc.MainWindowHandle;
                     Win32.SetForegroundWindow(h);
@@ -156,6 +160,7 @@ namespace SELNEVIK
         /// </summary>
         public static void exitFiles()
         {
+            lock (processes)
             foreach (Process proc in processes)
             {
                 proc.proc.CloseMainWindow();
@@ -167,9 +172,8 @@ namespace SELNEVIK
         /// </summary>
         public static void SaveSelectedFile()
         {
-            // Passes the node's display text, which saveFile matches as a substring of the stored
-            // path.
-            saveFile(Windows.m_mainForm.treeFiles.SelectedNode.Text);
+            // Passes the node's full path, as Windows.OpenFile gave it when the editor started.
+            saveFile(ProjectConfig.ProjectPath + Windows.m_mainForm.treeFiles.SelectedNode.Name);
         }
         #endregion ===================================================================================
 	}

@@ -27,14 +27,15 @@ namespace SELNEVIK
 
                 int result = string.Compare(tx.Text, ty.Text);
 
-                if (tx.ImageIndex == 1)
+                // Two folders, like two files, are ordered by name alone.
+                if (tx.ImageIndex == 1 && ty.ImageIndex != 1)
                 {
                     // The offset grows with the root node count, so it only dominates while that
                     // count is at least one. This holds whenever the sorter runs, because it has
                     // nodes to compare.
                     result -= 10 * Windows.m_mainForm.treeFiles.Nodes.Count;
                 }
-                else if (ty.ImageIndex == 1)
+                else if (ty.ImageIndex == 1 && tx.ImageIndex != 1)
                 {
                     result += 10 * Windows.m_mainForm.treeFiles.Nodes.Count;
                 }
@@ -590,10 +591,10 @@ namespace SELNEVIK
         {
             // Creates a placeholder "newfile.d" node and starts label editing;
             // treeFiles_AfterLabelEdit creates the file once a name is typed. With nothing
-            // selected it goes at the root with name "/newfile.d".
+            // selected, or a file at the root, it goes at the root with name "/newfile.d".
             TreeNode tmpNode = treeFiles.SelectedNode;
 
-            if (tmpNode == null) { tmpNode = treeFiles.Nodes.Add("/newfile.d", "newfile.d", 0, 0); }
+            if (tmpNode == null || (tmpNode.Parent == null && tmpNode.Text.Contains("."))) { tmpNode = treeFiles.Nodes.Add("/newfile.d", "newfile.d", 0, 0); }
             else
             {
                 // When a file is selected, the new node goes into that file's folder.
@@ -628,7 +629,7 @@ namespace SELNEVIK
 
             // Same flow as adding a file, but with image 1 so the node counts as a folder for
             // sorting.
-            if (tmpNode == null) { tmpNode = treeFiles.Nodes.Add("/NewFolder", "NewFolder", 1, 1); }
+            if (tmpNode == null || (tmpNode.Parent == null && tmpNode.Text.Contains("."))) { tmpNode = treeFiles.Nodes.Add("/NewFolder", "NewFolder", 1, 1); }
             else
             {
                 if (tmpNode.Text.Contains(".")) tmpNode = tmpNode.Parent;

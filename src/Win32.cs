@@ -11,7 +11,7 @@ namespace SELNEVIK
 	{
 		// for SendMessage
 		public const int WM_SYSCOMMAND = 274; //0x0112;
-		public const int WM_SHOWWINDOW = 64;
+		public const int WM_SHOWWINDOW = 24; //0x0018;
 		public const int WM_ACTIVATE = 6;
 		public const int WM_SYSKEYDOWN = 0x0104;
 		
@@ -28,8 +28,8 @@ namespace SELNEVIK
 		public static extern IntPtr SendMessage(
 			IntPtr hwnd,
 			uint msg,
-			long wParam,
-			long lParam
+			IntPtr wParam,
+			IntPtr lParam
 		);
 	 
 		[DllImport("user32.dll")]
@@ -48,6 +48,6 @@ namespace SELNEVIK
 		
 		
 		[DllImport("user32.dll")]
-		public static extern byte VkKeyScan(char ch);
+		public static extern short VkKeyScan(char ch);
 	}
 }

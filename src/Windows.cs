@@ -346,10 +346,10 @@ namespace SELNEVIK
 			f.Remove();
 			try 
 			{
-				// A name containing '.' is treated as a file and anything else as a folder, which
-				// is deleted recursively. Disk errors are swallowed, so the tree node is gone even
-				// if the deletion failed.
-				if (pathName.Contains("."))
+				// A file on disk is deleted as a file and anything else as a folder, which is
+				// deleted recursively. Disk errors are swallowed, so the tree node is gone even if
+				// the deletion failed.
+				if (System.IO.File.Exists(ProjectConfig.ProjectPath + pathName))
 					System.IO.File.Delete(ProjectConfig.ProjectPath + pathName);
 				else
 					System.IO.Directory.Delete(ProjectConfig.ProjectPath + pathName, true);
@@ -446,11 +446,11 @@ namespace SELNEVIK
 			
 			string info = node.Text;
 			string fileType = string.Empty;
-			// The type is guessed by substring: no '.' means folder, ".d" means source, ".obj" is
-			// skipped, and everything else is opened directly.
+			// The type is guessed from the name: no '.' means folder, a ".d" or ".di" ending means
+			// source, ".obj" is skipped, and everything else is opened directly.
 			if (!info.Contains("."))
 				fileType = "fld";
-			else if (info.Contains(".d"))
+			else if (info.EndsWith(".d") || info.EndsWith(".di"))
 				fileType = "src";
 			else if (info.Contains(".obj"))
 				fileType = "obj";

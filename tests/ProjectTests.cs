@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -243,20 +244,27 @@ namespace SELNEVIK.Tests
         }
 
         // J21: Exit with Cancel keeps the window; Exit with Yes saves and ends the program.
+        // Ctrl+X in the options box is left to the box and doesn't exit.
         [Fact]
         public void ExitOffersToSaveAndCancelKeepsTheWindow()
         {
             WriteProject(SampleProject, SampleFiles);
             bool keptOpen = false;
+            bool takenByMenu = true;
             List<string> dialogs = Ui.Start(new[] { Dir }, main =>
             {
                 main.checkRelease.Checked = true;
+                // A key in the box goes to the menus' shortcuts first; Ctrl+X must be left to the box.
+                Message key = Message.Create(main.otherCompilerOptionsTextBox.Handle, 0x100, (IntPtr)Keys.X, IntPtr.Zero);
+                takenByMenu = (bool)typeof(TextBoxBase).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(main.otherCompilerOptionsTextBox, new object[] { key, Keys.Control | Keys.X });
                 Ui.Call(main, "exitToolStripMenuItem_Click");
                 keptOpen = main.Visible && ProjectConfig.IsProjectOpened;
                 Ui.Call(main, "exitToolStripMenuItem_Click");
             }, Ui.Answer(DialogResult.Cancel), Ui.Answer(DialogResult.Yes));
 
             Assert.Equal(2, dialogs.Count);
+            Assert.False(takenByMenu);
             Assert.True(keptOpen);
             Assert.False(ProjectConfig.IsProjectOpened);
             Assert.Contains("<DMD_RELEASE>true", File.ReadAllText(Dir + "/project.xml"));

@@ -50,13 +50,20 @@ namespace SELNEVIK.Tests
             Type("b.d");
             Menu("createSubfolderToolStripMenuItem_Click", "/src/main.d");
             Type("tools");
+            Menu("createSubfolderToolStripMenuItem_Click", "/src/main.d");
+            Type("zzz");
+            // With a file at the root selected, the new file and folder go at the root.
+            Menu("addNewFileToolStripMenuItem_Click", "/app.d");
+            Type("c.d");
+            Menu("createSubfolderToolStripMenuItem_Click", "/app.d");
+            Type("docs");
             Menu("renameToolStripMenuItem_Click", "/src/util");
             Type("lib");
             Menu("renameToolStripMenuItem_Click", "/app.d");
             Type("start.d");
             Application.DoEvents();
 
-            Assert.Equal(new[] { "/src", "/src/lib", "/src/lib/io.d", "/src/tools", "/src/main.d", "/b.d", "/start.d" },
+            Assert.Equal(new[] { "/docs", "/src", "/src/lib", "/src/lib/io.d", "/src/tools", "/src/zzz", "/src/main.d", "/b.d", "/c.d", "/start.d" },
                 TreeKeys(main.treeFiles.Nodes));
             Assert.True(File.Exists(Dir + "/b.d") && File.Exists(Dir + "/start.d") && File.Exists(Dir + "/src/lib/io.d"));
             Assert.True(Directory.Exists(Dir + "/src/tools"));
@@ -64,7 +71,7 @@ namespace SELNEVIK.Tests
             Menu("removeToolStripMenuItem_Click", "/b.d");
             Menu("deleteToolStripMenuItem_Click", "/start.d");
             Menu("deleteRecursevilyToolStripMenuItem_Click", "/src/lib");
-            Assert.Equal(new[] { "/src", "/src/tools", "/src/main.d" }, TreeKeys(main.treeFiles.Nodes));
+            Assert.Equal(new[] { "/docs", "/src", "/src/tools", "/src/zzz", "/src/main.d", "/c.d" }, TreeKeys(main.treeFiles.Nodes));
             Assert.True(File.Exists(Dir + "/b.d"));
             Assert.False(File.Exists(Dir + "/start.d"));
             Assert.False(Directory.Exists(Dir + "/src/lib"));
