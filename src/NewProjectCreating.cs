@@ -82,15 +82,14 @@ namespace SELNEVIK
                 // Lib is absolute. So add its location.
                 if (lib.LibLocation != null)
                 {
-                    // The duplicate check tests the raw LibLocation, but the stored value may be
-                    // LibLocation combined with the stdlib name, so that check can miss an entry
-                    // added in the combined form.
-                    if (ProjectConfig.ProjectLibFilesLocations.Contains(lib.LibLocation) == false)
+                    // The duplicate check tests both the raw LibLocation and LibLocation combined
+                    // with the stdlib name, the two forms the stored value may take.
+                    if (ProjectConfig.ProjectLibFilesLocations.Contains(lib.LibLocation) == false && ProjectConfig.ProjectLibFilesLocations.Contains(Utils.CombinePaths(lib.LibLocation, stdLib)) == false)
                     {
                         // When a subfolder named after the standard library exists under the lib
                         // location it is used, otherwise the plain location.
                         string tmp = Utils.CombinePaths(lib.LibLocation, stdLib);
-                        if (File.Exists(tmp) == false)
+                        if (Directory.Exists(tmp) == false)
                         { // tango cases.
                             tmp = lib.LibLocation;
                         }

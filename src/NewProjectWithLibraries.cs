@@ -508,9 +508,9 @@ namespace SELNEVIK
 
 			StringBuilder sb = new StringBuilder();
 			int cut = 0;
-			cut = countTabs(lines[0]) - tabsNum;
+			cut = Math.Max(countTabs(lines[0]) - tabsNum, 0);
 			for (int i = 0; i < lines.Length; i++)
-				sb.AppendLine(lines[i].Substring(cut));
+				sb.AppendLine(lines[i].Substring(Math.Min(cut, countTabs(lines[i]))));
 			
 			return sb.ToString().TrimEnd();
 		}
@@ -521,8 +521,9 @@ namespace SELNEVIK
 			libraries = new List<Library>();
 			
 			// Loading xml-file with Library description
-			XmlReader reader = XmlReader.Create(librariesXmlPath);
-			XDocument doc = XDocument.Load(reader);
+			XDocument doc;
+			using (XmlReader reader = XmlReader.Create(librariesXmlPath))
+				doc = XDocument.Load(reader);
 			XElement root = doc.Root;
 			// if root element has wrong name - we cannot load library descriptions.
 			if (root.Name != "SELNEVIK_LIBRARIES") throw new XmlException("SELNEVIK_LIBRARIES root element expected");
@@ -564,8 +565,8 @@ namespace SELNEVIK
 
 				// Each snippet has its blank lines dropped before it is realigned. This leaves the
 				// first line non-empty, which countTabs needs. After realigning, the first line
-				// keeps exactly one leading tab. For example, if the first line has three tabs,
-				// two characters are cut from every line.
+				// keeps at most one leading tab. For example, if the first line has three tabs,
+				// up to two leading tabs are cut from every line.
 				lib.StaticThisConstructor = setTabsLeft(removeEmptyLines(Utils.XElementValue(library.Element("STATIC_THIS_CONSTRUCTOR"))), 1);
 				lib.StaticThisConstructorLoad = setTabsLeft(removeEmptyLines(Utils.XElementValue(library.Element("STATIC_THIS_CONSTRUCTOR_LOAD"))), 1);
 				lib.StaticThisConstructorLoadTango = setTabsLeft(removeEmptyLines(Utils.XElementValue(library.Element("STATIC_THIS_CONSTRUCTOR_LOAD_TANGO"))), 1);
@@ -585,7 +586,6 @@ namespace SELNEVIK
 					}//...foreach group in lib.Groups
 				}//...if not library.Hidden
 			}//...foreach element in root.Elements("LIBRARY")
-			reader.Close();
 			#endregion
 
 			listBoxLibrariesGroups.Items.Clear();
@@ -635,7 +635,7 @@ namespace SELNEVIK
 			foreach (string libName in checkedListBoxLibraries.CheckedItems)
 			{
 				Library selectedLib = libraries.Find(delegate(Library l) { return l.Name == libName; });
-				if (selectedLib != null)
+				if (selectedLib != null && !selectedLibs.Contains(selectedLib))
 				{
 					selectedLibs.Add(selectedLib);
 					if (selectedLib.DependOn.Count > 0)
@@ -680,13 +680,7 @@ namespace SELNEVIK
 					if (lib != null)
 					{
 						selectedLibraries.Add(lib);
-						foreach (string depLibName in lib.DependOn)
-						{
-							Library depLib = libraries.Find(
-								delegate(Library l) { return l.Name == depLibName; }
-								);
-							_addLibrariesDependencies(ref selectedLibraries, depLib);
-						}
+						_addLibrariesDependencies(ref selectedLibraries, lib);
 					}
 				}
 			}
@@ -713,7 +707,7 @@ namespace SELNEVIK
 			{
 				if (!lib.Hidden)
 				{
-					if (lib.Groups.Find(delegate(string group) { return group.Equals(groupName); }) != null)
+					if (lib.Groups.Find(delegate(string group) { return group.Equals(groupName, StringComparison.CurrentCultureIgnoreCase); }) != null)
 						checkedListBoxLibraries.Items.Add(lib.Name);
 				}//...if not Hidden
 			}//...foreach shared library

@@ -170,7 +170,8 @@ namespace SELNEVIK
             XDocument xml;
             {// if XML rile open is success.
                 XmlReader xr = Utils.XmlReaderCreate(configPath); if (xr == null) { return false; }
-                xml = XDocument.Load(xr);
+                using (xr)
+                    xml = XDocument.Load(xr);
             }
             XElement root;
             {// if given XML file is compatible with needed structure

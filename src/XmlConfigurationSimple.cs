@@ -78,13 +78,15 @@ namespace SELNEVIK
             if (config == null)
                 return false;
             // Data object for holding XML data
-            XDocument xDoc = XDocument.Load (config);
+            XDocument xDoc;
+            using (config)
+                xDoc = XDocument.Load (config);
 
             // Traverses the XML tree.
             XElement root = xDoc.Root;
 
             // Verify that the root's name matches
-            if (root == null || root.Name != "SELNEVIK_SETTINGS")
+            if (root == null || root.Name != rootName)
                 return false;
             
             // Later SETTING elements with the same name overwrite earlier ones, and keys already
@@ -115,7 +117,6 @@ namespace SELNEVIK
                 settings[name] = new KeyValuePair<OptionType, object>(type, valueObj);
             }
             
-            config.Close();
             return true;            
         }
         
@@ -138,7 +139,7 @@ namespace SELNEVIK
             using (XmlWriter writer = XmlWriter.Create(confPath, xmlWriterSettings))
             {
                 writer.WriteStartDocument(true);
-                writer.WriteStartElement("SELNEVIK_SETTINGS");
+                writer.WriteStartElement(rootName);
                 
                 foreach (KeyValuePair<string, KeyValuePair<OptionType, object> > setting in settings) {
                     writer.WriteStartElement("SETTING");
@@ -158,7 +159,7 @@ namespace SELNEVIK
                     {
                         writer.WriteAttributeString("type", ((int) OptionType.List).ToString());
                         // For each element                            
-                        foreach (string element in setting.Value.Value as ArrayList)
+                        foreach (string element in setting.Value.Value as IList)
                         {
                             writer.WriteStartElement("ELEMENT");
                             writer.WriteAttributeString("value", element);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -59,6 +60,42 @@ namespace SELNEVIK.Tests
             Assert.Equal(new[] { "$(LIBRARIES)/derelict/import" }, project.Element("LIB_HEADERS_FOLDERS").Elements("PATH").Select(path => path.Value));
             Assert.Equal(new[] { "$(LIBRARIES)/derelict/lib" }, project.Element("LIB_FILES_LOCATIONS").Elements("LOCATION").Select(location => location.Value));
             Assert.Equal(new[] { "DerelictGL.lib", "DerelictUtil.lib", "DerelictSDL.lib" }, project.Element("LIB_FILES").Elements("FILE").Select(file => file.Value));
+        }
+
+        // J3: a dependency's own dependency comes too, a snippet may start without a tab, and a
+        // lib location's subfolder named after the standard library is the location stored.
+        [Fact]
+        public void DependenciesOfDependenciesAndStdLibSubfoldersAreTaken()
+        {
+            Directory.CreateDirectory(Dir + "/libs/core/Phobos");
+            string core = "libLocation=\"" + Dir + "/libs/core\"";
+            File.WriteAllText(Dir + "/libs/libraries.xml", "<SELNEVIK_LIBRARIES>" +
+                "<LIBRARY name=\"Window\" hidden=\"false\" " + core + "><DEPEND>Events</DEPEND><GROUP>GUI</GROUP><LIBFILE>window.lib</LIBFILE>" +
+                "<STATIC_THIS_CONSTRUCTOR>openWindow();\n\t\tdraw();</STATIC_THIS_CONSTRUCTOR></LIBRARY>" +
+                "<LIBRARY name=\"Events\" hidden=\"true\" " + core + "><DEPEND>Core</DEPEND><LIBFILE>events.lib</LIBFILE></LIBRARY>" +
+                "<LIBRARY name=\"Core\" hidden=\"true\" " + core + "><LIBFILE>core.lib</LIBFILE></LIBRARY>" +
+                "</SELNEVIK_LIBRARIES>");
+            FieldInfo librariesXmlPath = typeof(NewProjectWithLibraries).GetField("librariesXmlPath", BindingFlags.Static | BindingFlags.NonPublic);
+            object shipped = librariesXmlPath.GetValue(null);
+            librariesXmlPath.SetValue(null, Dir + "/libs/libraries.xml");
+            try
+            {
+                Windows.init();
+                Ui.Dialogs(() => Windows.CreateNewProject(true), form =>
+                {
+                    Tick(form, "Window");
+                    Create(form, Dir + "/app", "DMD 2.0 / Phobos");
+                });
+            }
+            finally
+            {
+                librariesXmlPath.SetValue(null, shipped);
+            }
+
+            Assert.Contains("openWindow();", File.ReadAllText(Dir + "/app/src/main.d"));
+            XElement project = XDocument.Load(Dir + "/app/project.xml").Root;
+            Assert.Equal(new[] { "window.lib", "events.lib", "core.lib" }, project.Element("LIB_FILES").Elements("FILE").Select(file => file.Value));
+            Assert.Equal(new[] { Dir + "/libs/core/Phobos" }, project.Element("LIB_FILES_LOCATIONS").Elements("LOCATION").Select(location => location.Value));
         }
 
         // J3: with Tango a library's Tango load line wins, the others keep theirs, and the

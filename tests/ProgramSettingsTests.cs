@@ -53,6 +53,7 @@ namespace SELNEVIK.Tests
             saved.addValue("plain", "a \"quoted\" value");
             saved.addComplexValue("complex", "two\nlines <b>&</b>");
             saved.addList("list", new ArrayList { "x", "y" });
+            saved.addList("generic", new List<string> { "z" });
             saved.saveConfig();
 
             XmlConfigurationSimple loaded = new XmlConfigurationSimple(Dir + "/settings.xml", "SELNEVIK_SETTINGS");
@@ -61,6 +62,7 @@ namespace SELNEVIK.Tests
             Assert.Equal("two\nlines <b>&</b>", loaded.getValue("complex"));
             Assert.Equal(XmlConfigurationSimple.OptionType.KeyValueComplex, loaded.getType("complex"));
             Assert.Equal(new[] { "x", "y" }, loaded.getList("list"));
+            Assert.Equal(new[] { "z" }, loaded.getList("generic"));
             Assert.Null(loaded.getValue("list"));
             Assert.Null(loaded.getValue("missing"));
             Assert.False(new XmlConfigurationSimple(Dir + "/none.xml", "SELNEVIK_SETTINGS").loadConfig());
