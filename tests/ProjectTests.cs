@@ -255,7 +255,7 @@ namespace SELNEVIK.Tests
             {
                 main.checkRelease.Checked = true;
                 // A key in the box goes to the menus' shortcuts first; Ctrl+X must be left to the box.
-                Message key = Message.Create(main.otherCompilerOptionsTextBox.Handle, 0x100, (IntPtr)Keys.X, IntPtr.Zero);
+                Message key = Message.Create(main.otherCompilerOptionsTextBox.Handle, (int)Win32.WM_KEYDOWN, (IntPtr)Keys.X, IntPtr.Zero);
                 takenByMenu = (bool)typeof(TextBoxBase).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(main.otherCompilerOptionsTextBox, new object[] { key, Keys.Control | Keys.X });
                 Ui.Call(main, "exitToolStripMenuItem_Click");
