@@ -58,7 +58,7 @@ namespace SELNEVIK
         {
             // The sorter is attached at load; the title set here replaces the designer's caption.
             treeFiles.TreeViewNodeSorter = new NodeSorter();
-            this.Text = "D Compiler IDE v0.1.1.19";
+            this.Text = "D Compiler IDE v" + Program.SELNEVIK_VER;
         }
 
         private void newProjectToolStripMenuItem_Click(object sender, EventArgs e)
@@ -710,7 +710,7 @@ namespace SELNEVIK
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string about = "A small IDE for D language compiler, codename SELNEVIK\n" +
-                           "version: 0.1.1.19\n"+
+                           "version: " + Program.SELNEVIK_VER + "\n"+
                            "\n(current) License: not for redistribute, inform me about everything you'll do with it.\n\n" +
                            "Author: Alex \"quillfox\" Morgan aka \"Quill\"\n" +
                            "quillfox@mail.example";
