@@ -817,7 +817,7 @@ namespace SELNEVIK
         private void contextMenuFolders_Opening(object sender, CancelEventArgs e)
         {
             // Remove is offered only while a location is selected.
-            removeImportingLocationToolStripMeuItem.Enabled = (listFolders.SelectedNode == null) ? false : true;
+            removeImportingLocationToolStripMeuItem.Enabled = listFolders.SelectedNode != null;
         }
 
         private void removeImportingLocationToolStripMeuItem_Click(object sender, EventArgs e)
@@ -859,7 +859,7 @@ namespace SELNEVIK
             // was cancelled.
             if (e.Label != null)
             {
-                e.Node.Name = e.Label.Clone() as string;
+                e.Node.Name = e.Label;
             }
             ProjectConfig.ProjectChanged = true;
         }

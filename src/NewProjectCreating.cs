@@ -38,7 +38,7 @@ namespace SELNEVIK
             Windows.addFolder("src", string.Empty);
 
             // 1b. Create 'README.txt' file
-            string readmeContent = "Project `" + ProjectConfig.ProjectFullName + "` DMD " + Convert.ToInt32(dmdVer) + ".0 (" + ProjectConfig.ProjectStdLibrary + ")\r\n"
+            string readmeContent = "Project `" + ProjectConfig.ProjectFullName + "` DMD " + dmdVer + ".0 (" + ProjectConfig.ProjectStdLibrary + ")\r\n"
                + "_______________________________________________________________\r\n\r\n"
                + "On the left of the window you have Project Files box.\r\n"
                + "Here you can add new .d files, .obj files and create info .txt files.\r\n";             

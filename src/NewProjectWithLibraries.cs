@@ -507,8 +507,7 @@ namespace SELNEVIK
 			string[] lines = _in.Replace("\r\n", "\n").Split('\n');
 
 			StringBuilder sb = new StringBuilder();
-			int cut = 0;
-			cut = Math.Max(countTabs(lines[0]) - tabsNum, 0);
+			int cut = Math.Max(countTabs(lines[0]) - tabsNum, 0);
 			for (int i = 0; i < lines.Length; i++)
 				sb.AppendLine(lines[i].Substring(Math.Min(cut, countTabs(lines[i]))));
 			
@@ -693,7 +692,7 @@ namespace SELNEVIK
 			checkedListBoxLibraries.Items.Clear();
 			string groupName = listBoxLibrariesGroups.SelectedItem as string;
 			// "All" lists every library that is not hidden. Any other group shows only the
-			// libraries whose group names match it exactly.
+			// libraries whose group names match it, ignoring case.
 			if (groupName.Equals("All"))
 			{
 				foreach (Library lib in libraries)
