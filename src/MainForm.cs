@@ -300,7 +300,7 @@ namespace SELNEVIK
             }
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Windows.SaveProject();
         }
@@ -695,7 +695,7 @@ namespace SELNEVIK
             }
         }
 
-        private void otherInfoToolStripMenuItem_Click_1(object sender, EventArgs e)
+        private void otherInfoToolStripMenuItem_Click(object sender, EventArgs e)
         {
             StringBuilder info = new StringBuilder();
             info.AppendLine("Full Name: "+ProjectConfig.ProjectFullName);
@@ -717,7 +717,7 @@ namespace SELNEVIK
             MessageBox.Show(this, about, "About...", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        private void toolStripMenuItem3_Click(object sender, EventArgs e)
+        private void miniHelpToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FileThreads.openFile(Utils.CombinePaths(ProgramSettings.WorkingPath, "help", "help.htm"));
         }

@@ -46,7 +46,7 @@ namespace SELNEVIK
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
         private System.Windows.Forms.ToolStripMenuItem removeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem miniHelpToolStripMenuItem;
 
         /// <summary>
         /// Image index 0 is the file icon and 1 is the folder icon. NodeSorter and the creation
@@ -156,7 +156,7 @@ namespace SELNEVIK
             this.settingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.miniHelpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.dLanguageRefToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tangoAPIToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -342,7 +342,7 @@ namespace SELNEVIK
             this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
             this.saveToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
             this.saveToolStripMenuItem.Text = "Save";
-            this.saveToolStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.saveToolStripMenuItem.Click += new System.EventHandler(this.saveToolStripMenuItem_Click);
             // 
             // cleanToolStripMenuItem
             // 
@@ -366,7 +366,7 @@ namespace SELNEVIK
             this.otherInfoToolStripMenuItem.Name = "otherInfoToolStripMenuItem";
             this.otherInfoToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
             this.otherInfoToolStripMenuItem.Text = "Other Info...";
-            this.otherInfoToolStripMenuItem.Click += new System.EventHandler(this.otherInfoToolStripMenuItem_Click_1);
+            this.otherInfoToolStripMenuItem.Click += new System.EventHandler(this.otherInfoToolStripMenuItem_Click);
             // 
             // toolStripSeparator3
             // 
@@ -392,7 +392,7 @@ namespace SELNEVIK
             // 
             this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.aboutToolStripMenuItem,
-            this.toolStripMenuItem3,
+            this.miniHelpToolStripMenuItem,
             this.toolStripSeparator5,
             this.dLanguageRefToolStripMenuItem,
             this.tangoAPIToolStripMenuItem,
@@ -412,12 +412,12 @@ namespace SELNEVIK
             this.aboutToolStripMenuItem.Text = "About...";
             this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem3
+            // miniHelpToolStripMenuItem
             // 
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(162, 22);
-            this.toolStripMenuItem3.Text = "MiniHelp";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
+            this.miniHelpToolStripMenuItem.Name = "miniHelpToolStripMenuItem";
+            this.miniHelpToolStripMenuItem.Size = new System.Drawing.Size(162, 22);
+            this.miniHelpToolStripMenuItem.Text = "MiniHelp";
+            this.miniHelpToolStripMenuItem.Click += new System.EventHandler(this.miniHelpToolStripMenuItem_Click);
             // 
             // toolStripSeparator5
             // 

@@ -76,7 +76,7 @@ namespace SELNEVIK.Tests
             main.listFolders.Nodes.Add("/usr/include/d", "/usr/include/d");
             ProjectConfig.ProjectLibFiles.Add("extra.lib");
 
-            Ui.Call(main, "toolStripMenuItem2_Click");
+            Ui.Call(main, "saveToolStripMenuItem_Click");
             Assert.False(ProjectConfig.ProjectChanged);
             ProjectConfig.ProjectChanged = false;
             Windows.closeProject();
@@ -149,7 +149,7 @@ namespace SELNEVIK.Tests
         {
             WriteProject(SampleProject, SampleFiles);
             Open();
-            List<string> dialogs = Ui.Dialogs(() => Ui.Call(Windows.m_mainForm, "otherInfoToolStripMenuItem_Click_1"));
+            List<string> dialogs = Ui.Dialogs(() => Ui.Call(Windows.m_mainForm, "otherInfoToolStripMenuItem_Click"));
             Assert.Equal(new[] { "Project info: Full Name: Sample Project\nPath: " + Dir + "\nPrj type: exe\n\nDMD ver: 2.0\nStd Lib: Phobos\n" }, dialogs);
         }
 
