@@ -39,7 +39,7 @@ namespace SELNEVIK
 		[DllImport("user32.dll")]
 		public static extern bool SwitchToThisWindow(int hWnd, int chState);
 
-		[DllImport("USER32.DLL")]
+		[DllImport("user32.dll")]
 		public static extern bool SetForegroundWindow(IntPtr hWnd);
 
 
