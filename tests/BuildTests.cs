@@ -48,7 +48,7 @@ namespace SELNEVIK.Tests
             Assert.True(File.Exists(file), file + " was not written");
         }
 
-        // J15, J16, J18: Build (with Run after it), Run with and without Wait, Clean.
+        // Build (with Run after it), Run with and without Wait, Clean.
         [Fact]
         public void BuildRunAndCleanAnExeProject()
         {
@@ -75,7 +75,7 @@ namespace SELNEVIK.Tests
             Assert.True(File.Exists(Dir + "/src/kept.obj"));
         }
 
-        // J15, J18: a lib project builds with -lib to <Name>.lib, which Clean removes; a dll
+        // A lib project builds with -lib to <Name>.lib, which Clean removes; a dll
         // project gets the author's "Not implemented yet!".
         [Fact]
         public void LibProjectsBuildALibraryAndDllProjectsAreRefused()
@@ -94,7 +94,6 @@ namespace SELNEVIK.Tests
             Assert.Equal("Not implemented yet!", refused.Message);
         }
 
-        // J17
         [Fact]
         public void DebugRunsTheProgramUnderTheDebugger()
         {

@@ -8,7 +8,7 @@ namespace SELNEVIK.Tests
 {
     public class HelpTests : IdeTest
     {
-        // J19: About and Update show the author's messages; without a project the references ask
+        // About and Update show the author's messages; without a project the references ask
         // for the DMD version, and Cancel opens nothing.
         [Fact]
         public void HelpShowsAboutAndUpdateAndAsksForTheDmdVersion()
@@ -32,7 +32,6 @@ namespace SELNEVIK.Tests
             Assert.Empty(Ui.Get<ArrayList>(typeof(FileThreads), "processes"));
         }
 
-        // J20
         [Fact]
         public void ResizeButtonSwitchesBetweenNarrowAndFullLayouts()
         {

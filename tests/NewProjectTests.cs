@@ -20,7 +20,6 @@ namespace SELNEVIK.Tests
             };
         }
 
-        // J2
         [Fact]
         public void NewProjectCreatesAnExeProjectThatTheWindowShows()
         {
@@ -38,7 +37,7 @@ namespace SELNEVIK.Tests
             Assert.Contains("<DMD_VERSION>2</DMD_VERSION>", xml);
         }
 
-        // J2: Tango main file; lib projects get the author's message and no file; Tango with
+        // Tango main file; lib projects get the author's message and no file; Tango with
         // DMD 2 keeps the dialog open.
         [Fact]
         public void NewProjectFollowsTheTypeAndStandardLibrary()

@@ -30,7 +30,6 @@ namespace SELNEVIK.Tests
             Ui.Get<Button>(form, "buttonCreatePrj").PerformClick();
         }
 
-        // J3
         [Fact]
         public void LibrariesGoIntoMainFileAndProjectWithTheirHiddenDependencyOnce()
         {
@@ -62,7 +61,7 @@ namespace SELNEVIK.Tests
             Assert.Equal(new[] { "DerelictGL.lib", "DerelictUtil.lib", "DerelictSDL.lib" }, project.Element("LIB_FILES").Elements("FILE").Select(file => file.Value));
         }
 
-        // J3: a dependency's own dependency comes too, a snippet may start without a tab, and a
+        // A dependency's own dependency comes too, a snippet may start without a tab, and a
         // lib location's subfolder named after the standard library is the location stored.
         [Fact]
         public void DependenciesOfDependenciesAndStdLibSubfoldersAreTaken()
@@ -98,7 +97,7 @@ namespace SELNEVIK.Tests
             Assert.Equal(new[] { Dir + "/libs/core/Phobos" }, project.Element("LIB_FILES_LOCATIONS").Elements("LOCATION").Select(location => location.Value));
         }
 
-        // J3: with Tango a library's Tango load line wins, the others keep theirs, and the
+        // With Tango a library's Tango load line wins, the others keep theirs, and the
         // constructor lines come first; Tango with DMD 2.0 is refused and the dialog stays; DLLs
         // are copied only when ticked.
         [Fact]

@@ -8,7 +8,6 @@ namespace SELNEVIK.Tests
 {
     public class ProgramSettingsTests : IdeTest
     {
-        // J10
         [Fact]
         public void SettingsAreSavedOnOkAndReadAtTheNextStart()
         {
@@ -34,7 +33,7 @@ namespace SELNEVIK.Tests
             Assert.False(ProgramSettings.Settings.getValueAsBoolean(ConfigOptions.ShowRecentProjectsOnStartup));
         }
 
-        // J10: an unreadable settings file leaves the defaults.
+        // An unreadable settings file leaves the defaults.
         [Fact]
         public void UnreadableSettingsLeaveTheDefaults()
         {

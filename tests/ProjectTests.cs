@@ -33,7 +33,7 @@ namespace SELNEVIK.Tests
             Application.DoEvents();
         }
 
-        // J4: a missing file asks to be dropped; a folder without project.xml gives the warning.
+        // A missing file asks to be dropped; a folder without project.xml gives the warning.
         [Fact]
         public void OpenProjectLoadsTheProjectAndDropsAMissingFile()
         {
@@ -63,7 +63,7 @@ namespace SELNEVIK.Tests
             Assert.Empty(main.treeFiles.Nodes);
         }
 
-        // J6: what is saved loads back the same; a FILE gone from disk stays when kept.
+        // What is saved loads back the same; a FILE gone from disk stays when kept.
         [Fact]
         public void SaveWritesWhatOpenReadsBack()
         {
@@ -116,7 +116,7 @@ namespace SELNEVIK.Tests
             Assert.Equal("$(SELNEVIK)/dmd2/lib", location.Text);
         }
 
-        // J7: Cancel keeps the project, No drops the changes, Yes saves them; a closed project
+        // Cancel keeps the project, No drops the changes, Yes saves them; a closed project
         // leaves the window empty and is recorded as recent.
         [Fact]
         public void CloseProjectAsksToSaveAChangedProject()
@@ -143,7 +143,6 @@ namespace SELNEVIK.Tests
             Assert.Contains("<DMD_RELEASE>true", File.ReadAllText(Dir + "/project.xml"));
         }
 
-        // J8
         [Fact]
         public void OtherInfoShowsTheProject()
         {
@@ -153,7 +152,7 @@ namespace SELNEVIK.Tests
             Assert.Equal(new[] { "Project info: Full Name: Sample Project\nPath: " + Dir + "\nPrj type: exe\n\nDMD ver: 2.0\nStd Lib: Phobos\n" }, dialogs);
         }
 
-        // J9: OK writes both tabs back and marks the project changed; Cancel changes nothing.
+        // OK writes both tabs back and marks the project changed; Cancel changes nothing.
         [Fact]
         public void ProjectSettingsEditTheProject()
         {
@@ -190,7 +189,7 @@ namespace SELNEVIK.Tests
             Assert.Equal("Renamed", ProjectConfig.ProjectFullName);
         }
 
-        // J13: a folder inside the IDE's libraries is added in variable form; a label edit
+        // A folder inside the IDE's libraries is added in variable form; a label edit
         // renames the key; Remove drops the selected one.
         [Fact]
         public void ImportLocationsAreAddedRenamedAndRemoved()
@@ -213,7 +212,7 @@ namespace SELNEVIK.Tests
             Assert.Empty(main.listFolders.Nodes);
         }
 
-        // J14: every option marks the project changed; the .di option is offered and kept for lib
+        // Every option marks the project changed; the .di option is offered and kept for lib
         // projects only, also when an exe project was open before.
         [Fact]
         public void BuildOptionsMarkTheProjectChangedAndAreSaved()
@@ -243,7 +242,7 @@ namespace SELNEVIK.Tests
             Assert.DoesNotContain("DMD_DINTERFACE", File.ReadAllText(Dir + "/project.xml"));
         }
 
-        // J21: Exit with Cancel keeps the window; Exit with Yes saves and ends the program.
+        // Exit with Cancel keeps the window; Exit with Yes saves and ends the program.
         // Ctrl+X in the options box is left to the box and doesn't exit.
         [Fact]
         public void ExitOffersToSaveAndCancelKeepsTheWindow()

@@ -7,7 +7,6 @@ namespace SELNEVIK.Tests
 {
     public class StartTests : IdeTest
     {
-        // J1
         [Fact]
         public void StartShowsTheWindowAndOpensTheProjectGiven()
         {
@@ -32,7 +31,6 @@ namespace SELNEVIK.Tests
             }
         }
 
-        // J5
         [Fact]
         public void RecentProjectsAtStartReopensTheClosedProject()
         {
@@ -47,7 +45,7 @@ namespace SELNEVIK.Tests
             Assert.Equal("Sample Project", label);
         }
 
-        // J5: the list keeps each project once, the last closed first.
+        // The list keeps each project once, the last closed first.
         [Fact]
         public void RecentProjectsListsEachClosedProjectOnceNewestFirst()
         {
@@ -61,7 +59,7 @@ namespace SELNEVIK.Tests
             Assert.Equal(new[] { "/a", "/b" }, ProgramSettings.Settings.getList(ConfigOptions.RecentProjects));
         }
 
-        // J5: a recorded project that is gone gives the Open Project warning; none recorded
+        // A recorded project that is gone gives the Open Project warning; none recorded
         // gives its own.
         [Fact]
         public void RecentProjectsWarnsWhenThereIsNothingToOpen()

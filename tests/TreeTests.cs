@@ -40,7 +40,6 @@ namespace SELNEVIK.Tests
             Application.DoEvents();
         }
 
-        // J11
         [Fact]
         public void FilesAndFoldersAreAddedRenamedRemovedAndDeleted()
         {
@@ -89,7 +88,7 @@ namespace SELNEVIK.Tests
             Assert.True(ProjectConfig.ProjectChanged);
         }
 
-        // J11: a new name that is already on disk asks first: Yes adds the file as it is, No
+        // A new name that is already on disk asks first: Yes adds the file as it is, No
         // empties it, Cancel drops the new node; an existing folder is added only on Yes.
         [Fact]
         public void NamesAlreadyOnDiskAskBeforeTheyAreAdded()
@@ -117,7 +116,7 @@ namespace SELNEVIK.Tests
             Assert.Null(Node("/old"));
         }
 
-        // J12: a .d file opens in the editor once; opening it again switches to it, and Save
+        // A .d file opens in the editor once; opening it again switches to it, and Save
         // sends it Ctrl+S.
         [Fact]
         public void SourceFilesOpenOnceInTheEditor()
