@@ -291,8 +291,8 @@ namespace SELNEVIK
             if (dialogResult == DialogResult.OK)
             {
                 // The current project is closed before the open is attempted, so a failed open
-                // leaves no project loaded.
-                Windows.CloseProject();
+                // leaves no project loaded. Cancel at the save question keeps it and opens nothing.
+                if (!Windows.CloseProject() && ProjectConfig.IsProjectOpened) return;
                 if (!Windows.openProject(folderBrowserDialog.SelectedPath))
                 {
                     MessageBox.Show("There's no project file or it's corrupted!", "Error opening project", MessageBoxButtons.OK, MessageBoxIcon.Warning);

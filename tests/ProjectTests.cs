@@ -33,7 +33,8 @@ namespace SELNEVIK.Tests
             Application.DoEvents();
         }
 
-        // A missing file asks to be dropped; a folder without project.xml gives the warning.
+        // A missing file asks to be dropped; Cancel at the save question keeps the open project;
+        // a folder without project.xml gives the warning.
         [Fact]
         public void OpenProjectLoadsTheProjectAndDropsAMissingFile()
         {
@@ -56,9 +57,15 @@ namespace SELNEVIK.Tests
             Assert.Equal(2, ProjectConfig.ProjectDmdVersion);
             Assert.False(ProjectConfig.ProjectChanged);
 
+            main.checkWarnings.Checked = false;
             Ui.Get<FolderBrowserDialog>(main, "folderBrowserDialog").SelectedPath = Dir + "/src";
-            dialogs = Ui.Dialogs(() => Ui.Call(main, "openProjectToolStripMenuItem_Click"), Ui.Answer(DialogResult.OK));
-            Assert.Equal("Error opening project: There's no project file or it's corrupted!", dialogs[1]);
+            dialogs = Ui.Dialogs(() => Ui.Call(main, "openProjectToolStripMenuItem_Click"), Ui.Answer(DialogResult.OK), Ui.Answer(DialogResult.Cancel));
+            Assert.Equal(2, dialogs.Count);
+            Assert.True(ProjectConfig.ProjectChanged);
+            Assert.Equal(new[] { "/src", "/src/util", "/src/util/io.d", "/app.d" }, TreeKeys(main.treeFiles.Nodes));
+
+            dialogs = Ui.Dialogs(() => Ui.Call(main, "openProjectToolStripMenuItem_Click"), Ui.Answer(DialogResult.OK), Ui.Answer(DialogResult.No));
+            Assert.Equal("Error opening project: There's no project file or it's corrupted!", dialogs[2]);
             Assert.False(ProjectConfig.IsProjectOpened);
             Assert.Empty(main.treeFiles.Nodes);
         }
