@@ -365,6 +365,7 @@ namespace SELNEVIK
 
                 // Key and text are the same, as listFolders_AfterLabelEdit keeps them.
                 listFolders.Nodes.Add(folder, folder);
+                ProjectConfig.ProjectChanged = true;
             }
         }
 
@@ -823,6 +824,7 @@ namespace SELNEVIK
         private void removeImportingLocationToolStripMeuItem_Click(object sender, EventArgs e)
         {
             listFolders.Nodes.Remove(listFolders.SelectedNode);
+            ProjectConfig.ProjectChanged = true;
         }
 
         private void buttonDebug_Click(object sender, EventArgs e)

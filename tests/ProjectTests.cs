@@ -197,7 +197,7 @@ namespace SELNEVIK.Tests
         }
 
         // A folder inside the IDE's libraries is added in variable form; a label edit
-        // renames the key; Remove drops the selected one.
+        // renames the key; Remove drops the selected one. Each marks the project changed.
         [Fact]
         public void ImportLocationsAreAddedRenamedAndRemoved()
         {
@@ -207,6 +207,7 @@ namespace SELNEVIK.Tests
             Ui.Get<FolderBrowserDialog>(main, "folderBrowserDialog").SelectedPath = ProgramSettings.LibrariesPath + "/dll";
             Ui.Dialogs(() => Ui.Call(main, "addLocationToolStripMenuItem_Click"), Ui.Answer(DialogResult.OK));
             Assert.Equal(new[] { "$(LIBRARIES)/dll" }, Texts(main.listFolders.Nodes));
+            Assert.True(ProjectConfig.ProjectChanged);
 
             TreeNode location = main.listFolders.Nodes[0];
             ProjectConfig.ProjectChanged = false;
@@ -215,8 +216,10 @@ namespace SELNEVIK.Tests
             Assert.True(ProjectConfig.ProjectChanged);
 
             main.listFolders.SelectedNode = location;
+            ProjectConfig.ProjectChanged = false;
             Ui.Call(main, "removeImportingLocationToolStripMeuItem_Click");
             Assert.Empty(main.listFolders.Nodes);
+            Assert.True(ProjectConfig.ProjectChanged);
         }
 
         // Every option marks the project changed; the .di option is offered and kept for lib
